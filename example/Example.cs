@@ -9,6 +9,11 @@ public class Example : MarshalByRefObject
 {
 	public void Run(string[] args)
 	{
+		if (args.Length == 0)
+		{
+			Console.WriteLine("usage: Example name value [name value ...]");
+			return;
+		}
 		HttpContext.Current = new HttpContext(new SimpleWorkerRequest("", "", new StringWriter()));
 		for (int i = 0; i + 1 < args.Length; i += 2)
 		{
