@@ -60,12 +60,12 @@ namespace cms.BasicCode
   {
     System.Web.Caching.Cache cache = System.Web.HttpRuntime.Cache;
     IDictionaryEnumerator CacheEnum = cache.GetEnumerator();
-    ArrayList al = new ArrayList();
+    ArrayList keys = new ArrayList();
     while (CacheEnum.MoveNext())
     {
-      al.Add(CacheEnum.Key);
+      keys.Add(CacheEnum.Key);
     }
-    foreach (string key in al)
+    foreach (string key in keys)
     {
       cache.Remove(key);
     }
